@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections;
+public class Shootingange : MonoBehaviour
+{
+    public int totalHit;
+    /// <summary>
+    /// Static, so it is shared by all targets and kept across scene reloads.
+    /// </summary>
+    private static int totalTargets = 0;
+    public GameObject EndPoint;
+    bool temp = true;
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+       
+    }
+
+    //Damage
+    void OnTriggerEnter(Collider obj)
+    {
+        if (obj.tag == "Bullet")
+        {
+            totalHit++;
+            Destroy(obj.gameObject);
+            // The target falls on the 11th hit; temp makes it count only once.
+            if (totalHit > 10 && temp)
+            {
+                totalTargets++;
+                temp = false;
+                gameObject.AddComponent<Rigidbody>();
+                StartCoroutine("Kinametic_on");
+                if(totalTargets > 4)
+                {
+                    EndPoint.SetActive(true);
+                }
+            }
+
+        }
+
+    }
+    IEnumerator Kinametic_on()
+    {
+        // The target falls under physics for 5 seconds, then freezes.
+        yield return new WaitForSeconds(5);
+        gameObject.GetComponent<Rigidbody>().isKinematic = true;
+    }
+}
