@@ -1,6 +1,5 @@
-// A plain stand-in for the Unity engine, which can't run here: only the members that the game's
-// scripts, the example and the tests call. Its small work is done for real in memory; it renders
-// nothing and does not wait.
+// A plain stand-in for the Unity engine, which can't run here: only the members that the project
+// calls, doing their small work in memory. It renders nothing and does not wait.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,7 +27,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        // Moves from a towards b by the fraction t, the shorter way round the circle.
         public static float LerpAngle(float a, float b, float t)
         {
             float delta = ((b - a) % 360 + 360) % 360;
@@ -54,7 +52,6 @@ namespace UnityEngine
     {
         public static int loadedLevel;
 
-        // Loading a level replaces the scene: the objects built before it are gone.
         public static void LoadLevel(int index)
         {
             loadedLevel = index;
@@ -96,12 +93,12 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => (T)components.Find(component => component is T);
 
-        // Calls the named method, public or not, on each component that has it, as Unity's messages do.
+        // Calls the named method, public or not, on each component that has it.
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component component in components.ToArray())
             {
-                MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+                MethodInfo method = component.GetType().GetMethod(methodName, MonoBehaviour.AnyMethod);
                 method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
             }
         }
@@ -138,16 +135,16 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        internal const BindingFlags AnyMethod = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         public static void print(object message) => Console.WriteLine(message);
 
-        // Runs the routine through at once: the stand-in does not wait for what it yields.
         public void StartCoroutine(IEnumerator routine)
         {
             while (routine.MoveNext()) { }
         }
 
         public void StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null));
+            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, AnyMethod).Invoke(this, null));
     }
 
     public class WaitForSeconds
@@ -179,7 +176,7 @@ namespace UnityEngine
 
     public class Texture : Object { }
 
-    // Stands in for the renderer: ReadPixels keeps the area read, Apply keeps it as applied.
+    // Stands in for the renderer: it keeps the area read and the area applied.
     public class Texture2D : Texture
     {
         public Rect pixelsRead;
