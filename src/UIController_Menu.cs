@@ -38,7 +38,7 @@ public class UIController_Menu : MonoBehaviour
     public void LevelSelected(int level)
     {
         LoadingPanel.SetActive(true);
-
+        PlayerPrefs.SetInt("LevelSelect", level);
         Application.LoadLevel(level);
     }
 }
