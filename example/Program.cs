@@ -1,15 +1,12 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 // Plays Unity's part: each scene method loads its level and builds that scene's objects, wiring the
 // scripts' fields as the editor would; Main plays the game once through every job and prints it.
 public static class Program
 {
-    // An object that can touch a trigger, such as a bullet or a hero.
-    public static Collider Collider(string name, string tag)
-    {
-        return new GameObject(name) { tag = tag }.AddComponent<Collider>();
-    }
+    public static Collider Collider(string name, string tag) => new GameObject(name) { tag = tag }.AddComponent<Collider>();
 
     static GameObject Hidden(string name)
     {
@@ -35,12 +32,12 @@ public static class Program
         GameObject[] heroes = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            heroes[i] = new GameObject("Hero" + (i + 1)) { tag = "Player" };
-            heroes[i].SetActive(i == 0);
-            heroes[i].AddComponent<Animator>();
-            heroes[i].AddComponent<HeroCtrl>();
-            new GameObject("Body").transform.parent = heroes[i].transform;
-            new GameObject("Head").transform.parent = heroes[i].transform;
+            GameObject hero = heroes[i] = new GameObject("Hero" + (i + 1)) { tag = "Player" };
+            hero.SetActive(i == 0);
+            hero.AddComponent<Animator>();
+            hero.AddComponent<HeroCtrl>();
+            new GameObject("Body").transform.parent = hero.transform;
+            new GameObject("Head").transform.parent = hero.transform;
         }
         GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
         manager.Player = heroes;
@@ -96,61 +93,49 @@ public static class Program
     {
         UIController_Menu menu = Menu();
         menu.GameStart();
-        Console.WriteLine($"1. shown: menu {menu.MenuPanel.activeSelf}, level select {menu.LevelSelectPanel.activeSelf}");
         PlayerPrefs.SetInt("WeaponSelect", 2);
         menu.LevelSelected(11);
-        Console.WriteLine($"   shown: loading {menu.LoadingPanel.activeSelf}; level {Application.loadedLevel}");
+        Console.WriteLine($"1. {Shown(menu.MenuPanel, menu.LevelSelectPanel, menu.LoadingPanel)}; level {Application.loadedLevel}");
 
         var (_, manager, ui) = Level(11);
         manager.gameObject.SendMessage("Start");
-        Transform rain = manager.Rain.transform;
-        Console.WriteLine($"2. hero {ui.Player.name} with {ui.Player.GetComponent<HeroCtrl>().weaponState}; rain in {rain.parent.parent.gameObject.name} at {rain.localPosition}; cam on {manager.cam.activeSelf}; TargetReached {PlayerPrefs.GetInt("TargetReached")}");
-
+        Console.WriteLine($"2. {ui.Player.name} with {ui.Player.GetComponent<HeroCtrl>().weaponState}; rain in {manager.Rain.transform.parent.parent.gameObject.name}");
         ui.gameObject.SendMessage("Start");
         ui.OK();
-        Console.WriteLine($"3. time {Time.timeScale}; shown: objective {ui.ObjectivePanel.activeSelf}; timer runs {ui.GetComponent<Timer>().allowTimer}");
         ui.Paused();
-        Console.WriteLine($"   paused: time {Time.timeScale}; shown: pause {ui.PausePanel.activeSelf}");
+        Console.WriteLine($"3. paused: time {Time.timeScale}, {Shown(ui.ObjectivePanel, ui.PausePanel)}");
         ui.Resume();
-        ui.CrouchDown();
-        ui.gameObject.SendMessage("Update");
-        Console.WriteLine($"   resumed: time {Time.timeScale}; shown: pause {ui.PausePanel.activeSelf}; crouching {ui.Player.GetComponent<Animator>().GetBool("Crouch")}");
-
         ui.LevelComplete();
         ui.LevelFail();
-        Console.WriteLine($"4. shown: complete {ui.CompletePanel.activeSelf}, fail {ui.FailPanel.activeSelf}; time {Time.timeScale}; coins {PlayerPrefs.GetInt("Coins")}; levels unlocked {PlayerPrefs.GetInt("LevelsUnlocked")}");
-        ui.Restart();
-        Console.Write($"   restart: level {Application.loadedLevel}");
+        Console.WriteLine($"4. {Shown(ui.PausePanel, ui.CompletePanel, ui.FailPanel)}; time {Time.timeScale}; coins {PlayerPrefs.GetInt("Coins")}; unlocked {PlayerPrefs.GetInt("LevelsUnlocked")}");
         ui.Next();
-        Console.WriteLine($"; next: coins {PlayerPrefs.GetInt("Coins")}; shown: loading {ui.Loading.activeSelf}; time {Time.timeScale}; level {Application.loadedLevel}");
+        Console.WriteLine($"   next: coins {PlayerPrefs.GetInt("Coins")}, {Shown(ui.Loading)}, time {Time.timeScale}, level {Application.loadedLevel}");
 
         Shootingange[] targets = ShootingRange();
         foreach (Shootingange target in targets)
         {
             for (int hit = 0; hit < 11; hit++) target.gameObject.SendMessage("OnTriggerEnter", Collider("Bullet", "Bullet"));
         }
-        Console.WriteLine($"5. first target: hits {targets[0].totalHit}, fallen and frozen {targets[0].GetComponent<Rigidbody>().isKinematic}; end point shown {targets[0].EndPoint.activeSelf}");
+        Console.WriteLine($"5. {Shown(targets[0].EndPoint)}");
 
         UnderTheWires wires = BarbedWire();
         wires.gameObject.SendMessage("Start");
         Collider hero = wires.Player.GetComponent<Collider>();
         wires.gameObject.SendMessage("OnTriggerEnter", hero);
-        Console.WriteLine($"6. in: button shown {wires.barbBtn.activeSelf}, wires solid {wires.WiresCollider.enabled}");
         wires.OnClickBarbWire();
-        Console.WriteLine($"   crawl: button shown {wires.barbBtn.activeSelf}, wires solid {wires.WiresCollider.enabled}, animator {hero.GetComponent<Animator>().runtimeAnimatorController.name}");
+        Console.WriteLine($"6. crawling: solid {wires.WiresCollider.enabled}, {hero.GetComponent<Animator>().runtimeAnimatorController.name}");
         wires.gameObject.SendMessage("OnTriggerExit", hero);
-        Console.WriteLine($"   out: button shown {wires.barbBtn.activeSelf}, wires solid {wires.WiresCollider.enabled}, animator {hero.GetComponent<Animator>().runtimeAnimatorController.name}");
+        Console.WriteLine($"   out: solid {wires.WiresCollider.enabled}, {hero.GetComponent<Animator>().runtimeAnimatorController.name}");
 
         var (shop, reward, cloudCam) = Shop();
         shop.Start();
         shop.LeftBtnClicked();
         Time.deltaTime = 0.5f;
         shop.Update();
-        Console.WriteLine($"7. shop angle after Left: {shop.transform.eulerAngles.y}");
-
-        PlayerPrefs.SetInt("Coins", 0);
         reward.OnRewardedComplete();
         cloudCam.gameObject.SendMessage("OnPostRender");
-        Console.WriteLine($"8. coins after a rewarded ad: {PlayerPrefs.GetInt("Coins")}\n9. cloud pixels applied: {cloudCam.cloud_texture2d.pixelsApplied}");
+        Console.WriteLine($"7. shop angle {shop.transform.eulerAngles.y}\n8. coins {PlayerPrefs.GetInt("Coins")}\n9. pixels {cloudCam.cloud_texture2d.pixelsApplied}");
     }
+
+    static string Shown(params GameObject[] objects) => "shown: " + string.Join(" ", objects.Where(obj => obj.activeSelf).Select(obj => obj.name));
 }
