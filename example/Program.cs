@@ -8,6 +8,9 @@ public static class Program
 {
     public static Collider Collider(string name, string tag) => new GameObject(name) { tag = tag }.AddComponent<Collider>();
 
+    // A bullet hits the target.
+    public static void Hit(Shootingange target) => target.gameObject.SendMessage("OnTriggerEnter", Collider("Bullet", "Bullet"));
+
     static GameObject Hidden(string name)
     {
         GameObject obj = new GameObject(name);
@@ -114,7 +117,7 @@ public static class Program
         Shootingange[] targets = ShootingRange();
         foreach (Shootingange target in targets)
         {
-            for (int hit = 0; hit < 11; hit++) target.gameObject.SendMessage("OnTriggerEnter", Collider("Bullet", "Bullet"));
+            for (int hit = 0; hit < 11; hit++) Hit(target);
         }
         Console.WriteLine($"5. {Shown(targets[0].EndPoint)}");
 

@@ -106,7 +106,7 @@ public class JobTests
         Shootingange[] targets = Program.ShootingRange();
         for (int hit = 1; hit <= 15; hit++)
         {
-            Hit(targets[0]);
+            Program.Hit(targets[0]);
             Assert.Equal(hit > 10, targets[0].GetComponent<Rigidbody>() != null);
         }
         Assert.Null(GameObject.FindGameObjectWithTag("Bullet"));
@@ -114,12 +114,10 @@ public class JobTests
         for (int target = 1; target < 5; target++)
         {
             Assert.False(targets[0].EndPoint.activeSelf);
-            for (int hit = 0; hit < 11; hit++) Hit(targets[target]);
+            for (int hit = 0; hit < 11; hit++) Program.Hit(targets[target]);
         }
         Assert.True(targets[0].EndPoint.activeSelf);
     }
-
-    static void Hit(Shootingange target) => target.gameObject.SendMessage("OnTriggerEnter", Program.Collider("Bullet", "Bullet"));
 
     [Fact]
     public void BarbedWire()
