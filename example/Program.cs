@@ -68,6 +68,7 @@ public static class Program
         {
             targets[i] = new GameObject("Target" + (i + 1)).AddComponent<Shootingange>();
             targets[i].EndPoint = endPoint;
+            targets[i].gameObject.SendMessage("Start");
         }
         return targets;
     }

@@ -4,14 +4,14 @@ public class Shootingange : MonoBehaviour
 {
     public int totalHit;
     /// <summary>
-    /// Static, so it is shared by all targets and kept across scene reloads.
+    /// Static, so it is shared by all targets; Start resets it on each scene load.
     /// </summary>
     private static int totalTargets = 0;
     public GameObject EndPoint;
     bool temp = true;
     void Start()
     {
-        
+        totalTargets = 0;
     }
 
     void Update()

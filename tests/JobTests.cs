@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// PlayerPrefs, Time and the fallen targets outlive a test: all stay in one class.
+// PlayerPrefs and Time outlive a test: all stay in one class.
 public class JobTests
 {
     [Fact]
@@ -111,7 +111,8 @@ public class JobTests
         }
         Assert.Null(GameObject.FindGameObjectWithTag("Bullet"));
         Assert.True(targets[0].GetComponent<Rigidbody>().isKinematic);
-        for (int target = 1; target < 5; target++)
+        targets = Program.ShootingRange();
+        for (int target = 0; target < 5; target++)
         {
             Assert.False(targets[0].EndPoint.activeSelf);
             for (int hit = 0; hit < 11; hit++) Program.Hit(targets[target]);
