@@ -39,13 +39,11 @@ public class UnderTheWires : MonoBehaviour
             if (obj.tag == "Player")
             {
                 barbBtn.SetActive(false);
-                
+                // Once out, the wires block again and combat animations return.
+                WiresCollider.enabled = true;
+                Player.GetComponent<Animator>().runtimeAnimatorController = animCombat;
             }
         }
-        // Runs for any collider leaving, so the wires block again and combat animations return
-        // after crawling out.
-        WiresCollider.enabled = true;
-        Player.GetComponent<Animator>().runtimeAnimatorController = animCombat;
     }
     public void OnClickBarbWire()
     {

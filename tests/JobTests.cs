@@ -126,12 +126,13 @@ public class JobTests
         UnderTheWires wires = Program.BarbedWire();
         GameObject obj = wires.gameObject;
         obj.SendMessage("Start");
-        obj.SendMessage("OnTriggerEnter", Program.Collider("Bullet", "Bullet"));
-        Assert.False(wires.barbBtn.activeSelf);
         Collider hero = wires.Player.GetComponent<Collider>();
         obj.SendMessage("OnTriggerEnter", hero);
         Assert.True(wires.barbBtn.activeSelf);
         wires.OnClickBarbWire();
+        Collider bullet = Program.Collider("Bullet", "Bullet");
+        obj.SendMessage("OnTriggerEnter", bullet);
+        obj.SendMessage("OnTriggerExit", bullet);
         Animator animator = hero.GetComponent<Animator>();
         Assert.False(wires.barbBtn.activeSelf || wires.WiresCollider.enabled);
         Assert.Same(wires.animBarb, animator.runtimeAnimatorController);
