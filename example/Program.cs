@@ -9,7 +9,7 @@ public static class Program
     public static Collider Collider(string name, string tag) => new GameObject(name) { tag = tag }.AddComponent<Collider>();
 
     // A bullet hits the target.
-    public static void Hit(Shootingange target) => target.gameObject.SendMessage("OnTriggerEnter", Collider("Bullet", "Bullet"));
+    public static void Hit(ShootingRange target) => target.gameObject.SendMessage("OnTriggerEnter", Collider("Bullet", "Bullet"));
 
     static GameObject Hidden(string name)
     {
@@ -59,14 +59,14 @@ public static class Program
     }
 
     // The files don't say which levels hold the range and the wires: here, levels 1 and 2.
-    public static Shootingange[] ShootingRange()
+    public static ShootingRange[] ShootingRange()
     {
         Application.LoadLevel(1);
         GameObject endPoint = Hidden("EndPoint");
-        Shootingange[] targets = new Shootingange[5];
+        ShootingRange[] targets = new ShootingRange[5];
         for (int i = 0; i < 5; i++)
         {
-            targets[i] = new GameObject("Target" + (i + 1)).AddComponent<Shootingange>();
+            targets[i] = new GameObject("Target" + (i + 1)).AddComponent<ShootingRange>();
             targets[i].EndPoint = endPoint;
             targets[i].gameObject.SendMessage("Start");
         }
@@ -115,8 +115,8 @@ public static class Program
         ui.Next();
         Console.WriteLine($"   next: coins {PlayerPrefs.GetInt("Coins")}, {Shown(ui.Loading)}, time {Time.timeScale}, level {Application.loadedLevel}");
 
-        Shootingange[] targets = ShootingRange();
-        foreach (Shootingange target in targets)
+        ShootingRange[] targets = ShootingRange();
+        foreach (ShootingRange target in targets)
         {
             for (int hit = 0; hit < 11; hit++) Hit(target);
         }

@@ -103,7 +103,7 @@ public class JobTests
     [Fact]
     public void ShootingRange()
     {
-        Shootingange[] targets = Program.ShootingRange();
+        ShootingRange[] targets = Program.ShootingRange();
         for (int hit = 1; hit <= 15; hit++)
         {
             Program.Hit(targets[0]);

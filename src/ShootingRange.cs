@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-public class Shootingange : MonoBehaviour
+public class ShootingRange : MonoBehaviour
 {
     public int totalHit;
     /// <summary>
