@@ -7,6 +7,6 @@ public class RewardScript : MonoBehaviour {
     public void OnRewardedComplete()
     {
             // A missing "Coins" key reads as 0, so the first reward stores 150.
-            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + (int)150);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 150);
     }
 }
