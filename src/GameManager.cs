@@ -11,8 +11,8 @@ public class GameManager : MonoBehaviour {
 
         // A value of 0 falls back to the first hero.
         if(Temp_player_no!=0){
-            for (int Char=0; Char<3;Char++){
-                Player[Char].SetActive(false);
+            for (int i=0; i<3;i++){
+                Player[i].SetActive(false);
             }
             // WeaponSelect is 1-based, so a value of 2 shows Player[1]. The rain is centred on
             // that hero's second child.
