@@ -17,11 +17,11 @@ public class GameManager : MonoBehaviour {
             // WeaponSelect is 1-based, so a value of 2 shows Player[1]. The rain is centred on
             // that hero's second child.
             Player[Temp_player_no-1].SetActive(true);
-            Rain.transform.parent=Player[Temp_player_no-1].transform.GetChild(1).gameObject.transform;
+            Rain.transform.parent=Player[Temp_player_no-1].transform.GetChild(1);
             Rain.transform.localPosition=new Vector3(0,0,0);
         }else{
             Player[0].SetActive(true);
-            Rain.transform.parent=Player[0].transform.GetChild(1).gameObject.transform;
+            Rain.transform.parent=Player[0].transform.GetChild(1);
             Rain.transform.localPosition=new Vector3(0,0,0);    
         }
 
