@@ -8,7 +8,7 @@ public class ShootingRange : MonoBehaviour
     /// </summary>
     private static int totalTargets = 0;
     public GameObject EndPoint;
-    bool temp = true;
+    bool standing = true;
     void Start()
     {
         totalTargets = 0;
@@ -26,11 +26,11 @@ public class ShootingRange : MonoBehaviour
         {
             totalHit++;
             Destroy(obj.gameObject);
-            // The target falls on the 11th hit; temp makes it count only once.
-            if (totalHit > 10 && temp)
+            // The target falls on the 11th hit; standing makes it count only once.
+            if (totalHit > 10 && standing)
             {
                 totalTargets++;
-                temp = false;
+                standing = false;
                 gameObject.AddComponent<Rigidbody>();
                 StartCoroutine("Kinametic_on");
                 if(totalTargets > 4)
