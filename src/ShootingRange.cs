@@ -32,7 +32,7 @@ public class ShootingRange : MonoBehaviour
                 totalTargets++;
                 standing = false;
                 gameObject.AddComponent<Rigidbody>();
-                StartCoroutine("Kinametic_on");
+                StartCoroutine("Kinematic_on");
                 if(totalTargets > 4)
                 {
                     EndPoint.SetActive(true);
@@ -42,7 +42,7 @@ public class ShootingRange : MonoBehaviour
         }
 
     }
-    IEnumerator Kinametic_on()
+    IEnumerator Kinematic_on()
     {
         // The target falls under physics for 5 seconds, then freezes.
         yield return new WaitForSeconds(5);
