@@ -18,11 +18,11 @@ public class GameManager : MonoBehaviour {
             // that hero's second child.
             Player[Temp_player_no-1].SetActive(true);
             Rain.transform.parent=Player[Temp_player_no-1].transform.GetChild(1);
-            Rain.transform.localPosition=new Vector3(0,0,0);
+            Rain.transform.localPosition=Vector3.zero;
         }else{
             Player[0].SetActive(true);
             Rain.transform.parent=Player[0].transform.GetChild(1);
-            Rain.transform.localPosition=new Vector3(0,0,0);    
+            Rain.transform.localPosition=Vector3.zero;    
         }
 
 

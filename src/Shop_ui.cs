@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Shop_ui : MonoBehaviour {
     public float temp;
-    public Vector3 targetAngle = new Vector3(0f, 0f, 0f);
+    public Vector3 targetAngle = Vector3.zero;
     private Vector3 currentAngle;
     public void Start()
     {
